@@ -4,13 +4,13 @@ public class camera : MonoBehaviour
 {
     Vector3 temp;
     Transform player;
-    string player1="Player";
+    string playerTag="Player";
     [SerializeField] private float maxX;
     [SerializeField] private float minX;
     // Start is called before the first frame update
       void Start()
     {
-        player=GameObject.FindWithTag(player1).transform;
+        player=GameObject.FindWithTag(playerTag).transform;
         maxX = 25f;
         minX = -25f;
         Debug.Log("index slected : "+ gamemanager.instance.Index);

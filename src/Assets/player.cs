@@ -13,7 +13,7 @@ public class player : MonoBehaviour
 
     private bool is_grd = true;
     private string ground = "ground";
-    private string enemy1 = "enemy";
+    private string enemyTag = "enemy";
     Rigidbody2D body;
     Animator ani;
     private void Awake()
@@ -84,7 +84,7 @@ public class player : MonoBehaviour
             is_grd=true;
         }
 
-        if(collision.gameObject.CompareTag(enemy1))
+        if(collision.gameObject.CompareTag(enemyTag))
             {
                 Destroy(this.gameObject);
             }
@@ -94,7 +94,7 @@ public class player : MonoBehaviour
 
    void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.gameObject.CompareTag(enemy1))
+        if (collision.gameObject.CompareTag(enemyTag))
         {
         	Destroy(this.gameObject);
         }
