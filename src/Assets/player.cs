@@ -11,7 +11,7 @@ public class player : MonoBehaviour
 
     private string walk_animation = "walk";
 
-    private bool is_grd = true;
+    private bool is_grounded = true;
     private string ground = "ground";
     private string enemyTag = "enemy";
     Rigidbody2D body;
@@ -69,9 +69,9 @@ public class player : MonoBehaviour
     }
      void jump()
     {
-        if(Input.GetButtonDown("Jump")&&is_grd)
+        if(Input.GetButtonDown("Jump")&&is_grounded)
         {
-            is_grd = false;
+            is_grounded = false;
             Debug.Log("Jump");
             body.AddForce(new Vector2(0, jumpForce), ForceMode2D.Impulse);
         }
@@ -81,7 +81,7 @@ public class player : MonoBehaviour
     {
         if(collision.gameObject.CompareTag(ground))
         {
-            is_grd=true;
+            is_grounded=true;
         }
 
         if(collision.gameObject.CompareTag(enemyTag))
