@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class collector : MonoBehaviour
 {
-    GameObject en;
     // Start is called before the first frame update
        void Start()
     {

@@ -3,7 +3,6 @@ using UnityEngine;
 public class enemy : MonoBehaviour
 {
     [HideInInspector] public float speed;
-    Vector3 pos;
      Rigidbody2D body;
     private void Awake()
     {
@@ -19,6 +18,5 @@ public class enemy : MonoBehaviour
    void Update()
     {
        body.velocity = new Vector2(speed,body.velocity.y); 
-        pos=transform.position;
     }
 }
